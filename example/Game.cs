@@ -19,6 +19,7 @@ public static class Game {
 			var shape = new GameObject("shape", new Rigidbody2D { velocity = new(0, -1) }, new Collider2D(.5f));
 			new GameObject("eye", new Collider2D(.25f, .75f, 0, true), new eyeBehavior()) { tag = "eye" }.transform.parent = shape.transform;
 			Add("eyeGenerator", new eyeGenerator { eyeObject = shape.transform });
+			Add("ground", new Collider2D(50, 0, -54, true), new groundControl());
 		}
 		if (scene == "score") {
 			Add("Main Camera", new Camera(), new scoreSceneControl());

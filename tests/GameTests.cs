@@ -72,13 +72,16 @@ public class GameTests {
 		Assert.Equal(turn, GameObject.Find("eye").transform.angle);
 	}
 
-	[Fact]
-	public void TheScoreSceneShowsBothScoresAndTheBanner() {
-		PlayerPrefs.SetInt("currScore", 4);
-		PlayerPrefs.SetInt("highScore", 9);
-		Game.Begin("score");
-		Assert.Equal("ad loaded\nad shown\n", Run("wait 0.02"));
-		Assert.Equal("Last Attempt: \n4 \n\n High Score: \n9", GameObject.Find("scoretext").guiText.text);
+	[Theory]
+	[InlineData(2, 3)]
+	[InlineData(5, 5)]
+	public void AShapeOnTheGroundShowsTheScores(int high, int kept) {
+		PlayerPrefs.SetInt("highScore", high);
+		Go("game");
+		PlayerPrefs.SetInt("currScore", 3);
+		Place(0, 0, -3.6f);
+		Assert.Equal("scene score\nad loaded\nad shown\n", Run("wait 0.04"));
+		Assert.Equal($"Last Attempt: \n3 \n\n High Score: \n{kept}", GameObject.Find("scoretext").guiText.text);
 		Assert.Equal("Poke Me \n to play again.", GameObject.Find("pokelabel").guiText.text);
 	}
 }
