@@ -22,7 +22,7 @@ public static class Game {
 			Add("ground", new Collider2D(50, 0, -54, true), new groundControl());
 		}
 		if (scene == "score") {
-			Add("Main Camera", new Camera(), new scoreSceneControl());
+			Add("Main Camera", new Camera(), new scoreSceneControl(), new FbControl());
 			Add("scoretext", new GUIText());
 			Add("pokelabel", new GUIText());
 			Add("AdMobPlugin", new AdMobPlugin());

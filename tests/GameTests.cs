@@ -30,10 +30,12 @@ public class GameTests {
 	[InlineData("title", "touch 240 400 2", "")]
 	[InlineData("score", "touch 240 300", "ad hidden\nscene game\n")]
 	[InlineData("score", "touch 140 100", "open market://details?id=com.nordedex.eyes\n")]
+	[InlineData("score", "touch 340 100", "open https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.nordedex.eyes&quote=High%20Score%3A%209\n")]
 	[InlineData("title", "escape", "quit\n")]
 	[InlineData("game", "escape", "quit\n")]
 	[InlineData("score", "escape", "quit\n")]
 	public void Commands(string scene, string command, string printed) {
+		PlayerPrefs.SetInt("highScore", 9);
 		Go(scene);
 		Assert.Equal(printed, Run(command));
 	}
