@@ -40,6 +40,7 @@ public static class Game {
 		if (drag || w[0] == "touch") Engine.Frame(Enumerable.Repeat(new Touch(p, drag ? new(F(3), F(4)) : default, drag ? TouchPhase.Moved : TouchPhase.Began), (int)F(drag ? 5 : 3)).ToArray());
 		if (w[0] == "touch") Engine.Frame(up: p);
 		if (w[0] == "escape") Engine.Frame(k: KeyCode.Escape);
+		if (w[0] == "show") foreach (var o in Engine.Objects) Console.WriteLine($"{o.name} {o.Get<Collider2D>()?.centre}");
 		if (w[0] == "wait") for (var i = Math.Round(F(1) / .02); i > 0; i--) Engine.Frame();
 	}
 

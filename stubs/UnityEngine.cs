@@ -78,7 +78,7 @@ public class Collider2D(float radius, float x = 0, float y = 0, bool isTrigger =
 }
 
 public class Rigidbody2D : Component { public Vector2 velocity; }
-public class GUIText : Component { public string text; }
+public class GUIText : Component { public string text { get; set => Console.WriteLine(field = value); } }
 public record AudioClip(string name);
 public class AudioSource : Component {
 	public AudioClip clip;

@@ -26,9 +26,9 @@ public class GameTests {
 	}
 
 	[Theory]
-	[InlineData("title", "touch 240 400", "scene game\n")]
+	[InlineData("title", "touch 240 400", "scene game\n0\n")]
 	[InlineData("title", "touch 240 400 2", "")]
-	[InlineData("score", "touch 240 300", "ad hidden\nscene game\n")]
+	[InlineData("score", "touch 240 300", "ad hidden\nscene game\n0\n")]
 	[InlineData("score", "touch 140 100", "open market://details?id=com.nordedex.eyes\n")]
 	[InlineData("score", "touch 340 100", "open https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.nordedex.eyes&quote=High%20Score%3A%209\n")]
 	[InlineData("title", "escape", "quit\n")]
@@ -47,8 +47,7 @@ public class GameTests {
 		Run("wait 1.5");
 		Place(0);
 		Place(1, 1.5f, 0, 180);
-		Assert.Equal("play pop\n1\n", Run("wait 0.02"));
-		Assert.Equal("1", GameObject.Find("ScoreText").guiText.text);
+		Assert.Equal("1\nplay pop\n1\n", Run("wait 0.02"));
 		Assert.Empty(Shapes);
 	}
 
@@ -82,8 +81,6 @@ public class GameTests {
 		Go("game");
 		PlayerPrefs.SetInt("currScore", 3);
 		Place(0, 0, -3.6f);
-		Assert.Equal("scene score\nad loaded\nad shown\n", Run("wait 0.04"));
-		Assert.Equal($"Last Attempt: \n3 \n\n High Score: \n{kept}", GameObject.Find("scoretext").guiText.text);
-		Assert.Equal("Poke Me \n to play again.", GameObject.Find("pokelabel").guiText.text);
+		Assert.Equal($"scene score\nLast Attempt: \n3 \n\n High Score: \n{kept}\nPoke Me \n to play again.\nad loaded\nad shown\n", Run("wait 0.04"));
 	}
 }
