@@ -50,7 +50,7 @@ public class eyeGenerator : MonoBehaviour {
 			}
 			
 			// Each shape starts at height 10 with a random z rotation from 0 to 360 degrees.
-			Instantiate(eyeObject, new Vector2(Random.Range(-0.094f, 0.94f), 10), Quaternion.Euler(0,0,Random.Range(0f,360f)));
+			Instantiate(eyeObject, new Vector2(Random.Range(-0.94f, 0.94f), 10), Quaternion.Euler(0,0,Random.Range(0f,360f)));
 			yield return new WaitForSeconds(timeInterval);
         }
     }
