@@ -15,8 +15,7 @@ public class restartPoke : MonoBehaviour {
 			if(Input.touchCount == 1)
 			{
 				localtouch = Input.GetTouch(0);
-		      Vector2 wp = Camera.main.ScreenToWorldPoint(localtouch.position);
-		      Vector2 touchPos = new Vector2(wp.x, wp.y);
+		      Vector2 touchPos = Camera.main.ScreenToWorldPoint(localtouch.position);
 			  //if this pokebutton is being hit by touch
 			  if(collider2D == Physics2D.OverlapPoint(touchPos))
 			  {
