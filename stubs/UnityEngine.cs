@@ -56,11 +56,10 @@ public class Component {
 public class Transform : Component {
 	public Vector2 localPosition;
 	public float localAngle;
-	Transform up;
 	internal List<Transform> children = [];
-	public Transform parent { get => up; set { up = value; value?.children.Add(this); } }
-	public Vector2 position => up == null ? localPosition : up.position + localPosition;
-	public float angle => localAngle + (up?.angle ?? 0);
+	public Transform parent { get; set { field = value; value?.children.Add(this); } }
+	public Vector2 position => parent == null ? localPosition : parent.position + localPosition;
+	public float angle => localAngle + (parent?.angle ?? 0);
 	public void Rotate(float x, float y, float z, Space relativeTo) => localAngle += z;
 }
 
